@@ -1,0 +1,47 @@
+using UnityEngine;
+
+/// <summary>
+/// Plays the cheer, oh-no and win sounds and the win animation; MovePiece finds it by the object
+/// name "Completed" and calls its methods through SendMessage.
+/// </summary>
+public class Completed : MonoBehaviour
+{
+    public Animator anim;
+    public AudioSource audioSource;
+    public AudioClip[] T;
+    public AudioClip[] F;
+    public AudioClip T5;
+    // Start is called before the first frame update
+    void Start()
+    {
+        //Anim
+        anim = GetComponent<Animator>();
+    }
+
+    public void Win()
+    {
+        // The "Slide" bool must exist on the Animator controller on this object.
+        anim.SetBool("Slide", true);
+        //sound
+        audioSource.clip = T5;
+        audioSource.Play();
+    }
+    public void right()
+    {
+        int Num;
+        // Random.Range with int bounds excludes the max, so an array of 3 clips gives 0 to 2; an
+        // empty T makes this index fail.
+        Num = Random.Range(0, T.Length);
+        audioSource.clip = T[Num];
+        audioSource.Play();
+    }
+    public void ohNo()
+    {
+        int Num;
+        // Same rule as right(): an empty F makes this index fail.
+        Num = Random.Range(0, F.Length);
+        //F
+        audioSource.clip = F[Num];
+        audioSource.Play();
+    }
+}
