@@ -10,6 +10,7 @@ public class MovePiece : MonoBehaviour
     public static int unLockedPieces;
     public KeyCode PlacePiece;
     public string pieceStatus = "idle";
+    bool placeKeyUp;
 
     void Start()
     {
@@ -21,6 +22,7 @@ public class MovePiece : MonoBehaviour
 
     void Update()
     {
+        placeKeyUp |= Input.GetKeyUp(PlacePiece);
         if (pieceStatus == "pickedup")
         {
             Vector2 mousePosition = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
@@ -30,13 +32,13 @@ public class MovePiece : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs each frame while the piece overlaps a slot, but only the frame the key is released does
-    /// anything.
+    /// Runs each physics step while the piece overlaps a slot. A frame may have no step, so the lock
+    /// also reads the key release that Update keeps.
     /// </summary>
     private void OnTriggerStay2D(Collider2D other)
     {
         //Congratulation
-        if (other.gameObject.name == gameObject.name && Input.GetKeyUp(PlacePiece))
+        if (other.gameObject.name == gameObject.name && (placeKeyUp || Input.GetKeyUp(PlacePiece)))
         {
             // Turning off both colliders stops further trigger calls, so a locked piece is counted
             // once.
@@ -90,6 +92,7 @@ public class MovePiece : MonoBehaviour
     private void OnMouseDown()
     {
         pieceStatus = "pickedup";
+        placeKeyUp = false;
         //ohNo
         ohNoAnim.SetBool("False2", true);
     }

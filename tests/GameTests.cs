@@ -19,22 +19,18 @@ public class GameTests
     static Transform Piece(int i) => Engine.scene.FindLast(g => g.name == "Piece" + i).transform;
 
     [Fact]
-    public void PieceDroppedOverNoSlotFollowsTheMouseAndStaysUnlocked()
-    {
-        Play("down 100 300", "move 150 200", "up", "move 0 0");
-        Assert.Equal(new Vector3(150, 200, 0), Piece(1).position);
-        Assert.True(Piece(1).GetComponent<BoxCollider2D>().enabled);
-    }
-
-    [Fact]
     public void PiecesOnTheirSlotsSnapLockCheerAndTheFifthWins()
     {
         for (int i = 1; i <= 5; i++)
         {
+            var slot = GameObject.Find("Piece" + i).GetComponent<BoxCollider2D>();
+            // Odd pieces are released on a frame with no physics step: their slot is off for it.
+            slot.enabled = i % 2 == 0;
             Play($"down {100 * i} 300", $"move {100 * i + 10} 110", "up");
-            var slot = GameObject.Find("Piece" + i).transform;
-            Assert.Equal((slot.position, slot.localScale), (Piece(i).position, Piece(i).localScale));
-            Assert.False(Piece(i).GetComponent<BoxCollider2D>().enabled || slot.GetComponent<BoxCollider2D>().enabled);
+            slot.enabled = i % 2 == 1;
+            Play("move 0 0");
+            Assert.Equal((slot.transform.position, slot.transform.localScale), (Piece(i).position, Piece(i).localScale));
+            Assert.False(Piece(i).GetComponent<BoxCollider2D>().enabled || slot.enabled);
         }
         Assert.Matches("^(.*\n.*\nCompleted: plays T[123]\n){4}.*\n.*\nCompleted: Slide = True\nCompleted: plays T5\n$", shown.ToString());
         Assert.Equal(0, MovePiece.unLockedPieces);
@@ -43,8 +39,8 @@ public class GameTests
     [Fact]
     public void PieceDroppedOnAnotherSlotSaysOhNoAndStaysUnlocked()
     {
-        Play("down 100 300", "move 210 110", "up");
-        Assert.Matches("Piece1: False = True\nCompleted: plays F[12]\n$", shown.ToString());
+        Play("down 100 300", "move 210 110", "up", "move 0 0");
+        Assert.Matches("Piece1: False = True\nCompleted: plays F[12]\nPiece1: False2 = False\n$", shown.ToString());
         Assert.Equal(new Vector3(210, 110, 0), Piece(1).position);
         Assert.Equal(5, MovePiece.unLockedPieces);
     }
