@@ -27,7 +27,7 @@ public class GameTests
             // Odd pieces are released on a frame with no physics step: their slot is off for it.
             slot.enabled = i % 2 == 0;
             Play($"down {100 * i} 300", $"move {100 * i + 10} 110", "up");
-            slot.enabled = i % 2 == 1;
+            slot.enabled |= i % 2 == 1;
             Play("move 0 0");
             Assert.Equal((slot.transform.position, slot.transform.localScale), (Piece(i).position, Piece(i).localScale));
             Assert.False(Piece(i).GetComponent<BoxCollider2D>().enabled || slot.enabled);
