@@ -28,20 +28,15 @@ public class Completed : MonoBehaviour
     }
     public void right()
     {
-        int Num;
         // Random.Range with int bounds excludes the max, so an array of 3 clips gives 0 to 2; an
         // empty T makes this index fail.
-        Num = Random.Range(0, T.Length);
-        audioSource.clip = T[Num];
+        audioSource.clip = T[Random.Range(0, T.Length)];
         audioSource.Play();
     }
     public void ohNo()
     {
-        int Num;
         // Same rule as right(): an empty F makes this index fail.
-        Num = Random.Range(0, F.Length);
-        //F
-        audioSource.clip = F[Num];
+        audioSource.clip = F[Random.Range(0, F.Length)];
         audioSource.Play();
     }
 }
