@@ -9,7 +9,6 @@ public class OnTouchDown : MonoBehaviour
     void Update()
     {
         RaycastHit Hit;
-        Hit = new RaycastHit();
 
         // Only the Began phase counts, so a held finger sends one message, not one per frame.
         for (int i = 0; i < Input.touchCount; ++i)
